@@ -6,6 +6,8 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 using Elvizo.IXNEDEX.Controls;
+using Label = System.Windows.Forms.Label;
+using RadioButton = System.Windows.Forms.RadioButton;
 using Elvizo.IXNEDEX.EnterpriseServer.PlugInSDK.Interfaces;
 using Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources;
 using Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup.Properties;

@@ -564,7 +564,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
 				{
 					strValue = DATA_SET_VAL;
 				}
-				else if (strValue.Equals(Enum.GetName(typeof(DataProviderType),DataProviderType.NAVTec)))
+				else if (strValue.Equals(Enum.GetName(typeof(DataProviderType),DataProviderType.NAVTEQ)))
 				{
 					strValue = string.Empty;
 				}
