@@ -1,6 +1,11 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
+using Elvizo.IXNEDEX.Controls;
+using Infragistics.Win.UltraWinExplorerBar;
 using PlugInHost;
 
 namespace Tests
@@ -8,8 +13,6 @@ namespace Tests
     /// <summary>A stage opened as PlugInHost opens it, on a form, with its options in a temporary file.</summary>
     internal sealed class Screen : IDisposable
     {
-        private readonly Form form = new Form();
-
         public Screen(string stage, string options = null, string file = null)
         {
             File = file ?? Path.GetTempFileName();
@@ -17,11 +20,22 @@ namespace Tests
                 System.IO.File.WriteAllText(File, options);
             else if (file == null)
                 System.IO.File.Delete(File);
-            Host = new Host(stage, File, Path.Combine(Path.GetDirectoryName(typeof(Screen).Assembly.Location), "databases.txt"));
+            string directory = Path.GetDirectoryName(typeof(Screen).Assembly.Location);
+            ForgetStaticState(Assembly.LoadFrom(Path.Combine(directory, "Elvizo.IXNEDEX.PlugIn.GeoTax." + stage + ".dll")));
+            Host = new Host(stage, File, Path.Combine(directory, "databases.txt"));
+            Changed = Host.Window.Text.EndsWith(" *") ? 1 : 0;
             Host.View.ContentChanged += (s, e) => Changed++;
-            form.Controls.Add(Host.View.Control);
-            form.Show();
+            Host.Window.Show();
             Application.DoEvents();
+        }
+
+        /// <summary>The stage's pages keep some state in static fields; each screen starts as in a new host process.</summary>
+        private static void ForgetStaticState(Assembly stage)
+        {
+            foreach (Type type in stage.GetTypes())
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!field.IsLiteral && !field.IsInitOnly)
+                        field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
         }
 
         public string File { get; }
@@ -31,16 +45,51 @@ namespace Tests
         public T Find<T>(string name) where T : Control
         {
             Control[] found = Host.View.Control.Controls.Find(name, true);
+            ExplorerBar bar = Host.View.Control.Controls["explorerBar1"] as ExplorerBar;
+            for (int i = 0; found.Length == 0 && bar != null && i < bar.Groups[0].Items.Count; i++)
+            {
+                Show(bar.Groups[0].Items[i].Key);
+                found = Host.View.Control.Controls.Find(name, true);
+            }
             if (found.Length == 0)
                 throw new ArgumentException("No control " + name);
             return (T)found[0];
+        }
+
+        public UltraExplorerBarItem Item(string key)
+        {
+            return Find<ExplorerBar>("explorerBar1").Groups[0].Items[key];
+        }
+
+        /// <summary>Makes the listbar item active, as a click on it does.</summary>
+        public void Show(string key)
+        {
+            Find<ExplorerBar>("explorerBar1").ActiveItem = Item(key);
+        }
+
+        /// <summary>Whether the item shows the stage's bitmap of that name.</summary>
+        public bool Shows(string key, string bitmap)
+        {
+            Bitmap shown = (Bitmap)Item(key).Settings.AppearancesLarge.Appearance.Image;
+            ResourceManager resources = new ResourceManager(Host.View.GetType().Namespace + ".Properties.Resources", Host.View.GetType().Assembly);
+            Bitmap expected = (Bitmap)resources.GetObject(bitmap);
+            return shown.Size == expected.Size && shown.GetPixel(16, 16) == expected.GetPixel(16, 16);
+        }
+
+        /// <summary>The error text that the page's error provider of that name shows at the control.</summary>
+        public static string Error(Control control, string provider)
+        {
+            Control page = control.Parent;
+            while (page.GetType().GetField(provider, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                page = page.Parent;
+            return ((ErrorProvider)page.GetType().GetField(provider, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).GetError(control);
         }
 
         public string Saved => System.IO.File.ReadAllText(File);
 
         public void Dispose()
         {
-            form.Dispose();
+            Host.Window.Dispose();
         }
     }
 }

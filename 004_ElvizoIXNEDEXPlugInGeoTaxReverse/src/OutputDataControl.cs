@@ -21,7 +21,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
     /// This panel edits the output options in the shared property set and flags choices that the
     /// loaded database does not support.
     /// </summary>
-    public class OutputDataControl : Elvizo.IXNEDEX.Controls.UserControl, IProductPlugInControl, IUpdatesExplorerBarItem
+    public class OutputDataControl : Elvizo.IXNEDEX.Controls.UserControl, IProductPlugInControl, IUpdatesExplorerBarItem, IValidation
     {
         private const string OUTPUT_RECORD_TYPE_VAL = "";
         private const string OUTPUT_RECORD_TYPE = "GeoTAXOutputRecordType";
@@ -1013,28 +1013,28 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
 
             errorMessage = string.Format("Select a database that contains {0} or select a valid value from the list.",
                                          label);
-            if (label.Equals("Insurance Premium Districts"))
+            if (label.Equals("Insurance Premium"))
             {
                 if (!ipdSupported)
                 {
                     errorProvider2.SetError(districtsComboBox, errorMessage);
                 }
             }
-            else if (label.Equals("Payroll Tax Districts"))
+            else if (label.Equals("Payroll Tax"))
             {
                 if (!paySupported)
                 {
                     errorProvider2.SetError(districtsComboBox, errorMessage);
                 }
             }
-            else if (label.Equals("Property Tax Districts"))
+            else if (label.Equals("Property Tax"))
             {
                 if (!ptdSupported)
                 {
                     errorProvider2.SetError(districtsComboBox, errorMessage);
                 }
             }
-            else if (label.Equals("Special Purpose Districts"))
+            else if (label.Equals("Special Purpose"))
             {
                 if (!spdSupported)
                 {

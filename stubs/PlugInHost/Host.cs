@@ -41,13 +41,18 @@ namespace PlugInHost
 
             Model.Initialize(Context);
             View.Initialize(Context);
+            Window = new HostForm(this);
             View.LoadFromModel(Model);
         }
+
+        /// <summary>The host's window; the View's control is in it before the View loads.</summary>
+        public HostForm Window { get; }
 
         public BaseLocalizer Localizer { get; }
         public BaseModel Model { get; }
         public BaseOptionView View { get; }
         public HostContext Context { get; }
+        public string OptionsFile => optionsFile;
 
         public NameValueCollection Options => ((IStageOptions)Model).Options;
 

@@ -25,7 +25,7 @@ namespace PlugInHost
             Console.WriteLine("Image: " + image.Width + "x" + image.Height);
             if (Array.IndexOf(args, "--read-only") > 0)
                 host.View.ReadOnly = true;
-            Application.Run(new HostForm(host, args[1]));
+            Application.Run(host.Window);
             return 0;
         }
     }
@@ -34,12 +34,10 @@ namespace PlugInHost
     public class HostForm : Form
     {
         private readonly Host host;
-        private readonly string optionsFile;
 
-        public HostForm(Host host, string optionsFile)
+        public HostForm(Host host)
         {
             this.host = host;
-            this.optionsFile = optionsFile;
             Text = host.Localizer.Label.Replace("&", "") + " Options";
             Control control = host.View.Control;
             control.Location = new Point(0, 0);
@@ -85,7 +83,7 @@ namespace PlugInHost
                         MessageBox.Show(this, string.Join(Environment.NewLine, errors), Text);
                         return;
                     }
-                    Console.WriteLine("Saved " + optionsFile + ":");
+                    Console.WriteLine("Saved " + host.OptionsFile + ":");
                     Console.Write(Host.WriteOptions(host.Options));
                     IDynamicMetadata metadata = host.Model as IDynamicMetadata;
                     if (metadata != null)
