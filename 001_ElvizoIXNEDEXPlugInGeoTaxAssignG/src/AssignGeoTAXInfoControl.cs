@@ -11,7 +11,6 @@ using Elvizo.IXNEDEX.Controls;
 using Elvizo.IXNEDEX.EnterpriseServer.PlugInSDK.Base;
 using Elvizo.IXNEDEX.EnterpriseServer.PlugInSDK.Interfaces;
 using Elvizo.IXNEDEX.PlugIn.ProductGUI;
-using Elvizo.IXNEDEX.PlugIn.ProductGUI.Common;
 using Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo;
 
 

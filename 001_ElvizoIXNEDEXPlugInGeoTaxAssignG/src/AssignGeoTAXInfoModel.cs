@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Specialized;
 using Elvizo.IXNEDEX.EnterpriseServer.PlugInSDK.Base;
 using Elvizo.IXNEDEX.EnterpriseServer.PlugInSDK.Interfaces;
+using Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup;
 
 
 namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo

@@ -7,6 +7,11 @@ using Elvizo.IXNEDEX.EnterpriseServer.PlugInSDK.Interfaces;
 using Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo.Properties;
 using Elvizo.IXNEDEX.PlugIn.ProductGUI;
 using Elvizo.IXNEDEX.Controls;
+using CheckBox = System.Windows.Forms.CheckBox;
+using ComboBox = System.Windows.Forms.ComboBox;
+using Label = System.Windows.Forms.Label;
+using Panel = System.Windows.Forms.Panel;
+using RadioButton = System.Windows.Forms.RadioButton;
 using Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources;
 
 namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
@@ -637,10 +642,11 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
                         rangedaddressChkBox.Checked = val == YES;
                         break;
 
-                    // The stored value is matched against each entry's Value, not its display
-                    // text. With no match the combo falls back to Never.
+                    // The code SaveChanges stores (1 Always, 2 OnAddressLineFail, 3 Never) is
+                    // matched against each entry's Value. With no match the combo falls back to Never.
                     case FIRMNAME_SEARCH:
-                        if (!SelectComboBoxEntry(firmnameSearchComboBox, propertySet[key]))
+                        val = propertySet[key] == "1" ? "Always" : propertySet[key] == "2" ? "OnAddressLineFail" : propertySet[key];
+                        if (!SelectComboBoxEntry(firmnameSearchComboBox, val))
                         {
                             SelectComboBoxEntry(firmnameSearchComboBox,
                                                 Enum.GetName(
@@ -1150,6 +1156,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
             {
                 string val = ((LegalValue)searchorderComboBox.SelectedItem).Value;
                 SetStateFileError(val);
+                UpdateUltraExplorerBarItem();
             }
         }
 /// <summary>
@@ -1219,6 +1226,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
             {
                 errorProvider2.SetError(geoTaxAuxFileCheckBox, "");
             }
+            UpdateUltraExplorerBarItem();
         }
         /// <summary>
         /// Used to load the available search order

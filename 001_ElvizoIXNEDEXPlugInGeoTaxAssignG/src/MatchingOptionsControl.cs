@@ -24,7 +24,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
         private ResourceManager locRM;
         private IPlugInContext context;
         private NameValueCollection propertySet;
-        private UltraExplorerBarItem explorerBarItem;
+        private static UltraExplorerBarItem explorerBarItem;
 
 
         private IContainer components;
@@ -165,6 +165,15 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
             {
                 explorerBarItem = value;
             }
+        }
+
+        /// <summary>
+        /// Shows the image on the Matching listbar item; the matching panel calls it after its
+        /// error checks.
+        /// </summary>
+        public static void setIcon(Image image)
+        {
+            explorerBarItem.Settings.AppearancesLarge.Appearance.Image = image;
         }
 
         protected override void Dispose(bool disposing)
