@@ -88,6 +88,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
             this.outputRecordTypeListBox.Size = new System.Drawing.Size(215, 124);
             this.outputRecordTypeListBox.TabIndex = 2;
             this.outputRecordTypeListBox.ValueMember = "CheckedState";
+            this.outputRecordTypeListBox.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ControlChanged);
             // 
             // outputFieldsTextEditor
             // 
@@ -96,6 +97,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
             this.outputFieldsTextEditor.Size = new System.Drawing.Size(410, 20);
             this.outputFieldsTextEditor.TabIndex = 4;
             this.outputFieldsTextEditor.Text = "StreetName|TrailingDirectional|StreetSuffix|City|StateProvince|PostalCode";
+            this.outputFieldsTextEditor.TextChanged += new System.EventHandler(this.ControlChanged);
             // 
             // outputRecordTypeLabel
             //
