@@ -31,20 +31,8 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
         private const string TAX_KEY = "TaxKey";
         private const string TAX_RATE = "TaxRate";
         private const string TAX_DISTRICT = "TaxDistrict";
-        private const string DATASET = "Database.GTX";
         private const string PAYROLL_TOOLTIP_LABEL = "Payroll system tax codes";
         private const string USER_BOUNDARY_TOOLTIP_LABEL = "User-defined boundary";
-        private const string STATE_PROVIDED_FILE = "UseStateProvidedFile";
-        private const string USE_AUX_FILE = "UseAuxiliaryFile";
-        private const string STREET_LEVEL_MATCH = "UseStreetLevelMatching";
-        private const string RELAXED_SECONDARY_MATCH = "UseRelaxedSecondaryMatching";
-        private const string YES = "Y";
-        private const string NO = "N";
-        private const string USE_GEOTAX_AUX_FILE = "UseGeoTaxAuxiliaryFile";
-        private const string COMPONENT_NAME = "AssignGeoTAXInfoIPD";
-        private const string SEARCH_ORDER = "FileSearchOrder";
-        private const string FL_ONLY = "FLOnly";
-        private const string TS_ONLY = "TSOnly";
         private const string INCLUDE_DATA_ALL_ERRORS_MSG = "{0} {1}, {2} and {3}.";
         private const string INCLUDE_DATA_TWO_ERRORS_MSG = "{0} {1} and {2}.";
         private const string INCLUDE_DATA_ONE_ERROR_MSG = "{0} {1}.";
@@ -69,7 +57,6 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
         private NameValueCollection internalValueMap = new NameValueCollection();
         private HandyComboBox taxKeyComboBox;
         private LegalValue legalValue = new LegalValue();
-        private bool vertexSupported;
         private bool PBSvertexSupported;
         private bool taxwareSpported;
         private bool taxrateSupported;
@@ -77,8 +64,6 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
         private bool ptdSupported;
         private bool paySupported;
         private bool ptcSupported;
-        private bool ts158Supported;
-        private bool floridaSupported;
         private bool auxSupported;
         private bool ax2Supported;
         private ErrorProvider errorProvider1;
@@ -804,22 +789,6 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
         public static void setDB(Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources.GeotaxDatabase GTXDB)
         {
             db = GTXDB;
-        }
-        private void dataSourceControl_ContentChanged(object sender, EventArgs e)
-        {
-            OnContentChanged();
-            UpdateDatabaseDependentControls(); 
-            UpdateUltraExplorerBarItem();
-        }
-
-        private void MajorCheckedChanged(object sender, EventArgs e)
-        {
-            EnableDisableControls();
-            IsDirty = true;
-        }
-
-        private void EnableDisableControls()
-        {
         }
         private void OnContentChanged()
         {
