@@ -17,11 +17,6 @@ namespace Tests
             return "Database.GTX=" + database + "\nUseStateProvidedFile=N\nUseRelaxedSecondaryMatching=N\n";
         }
 
-        private static string[] Labels(ComboBox list)
-        {
-            return list.Items.Cast<LegalValue>().Select(i => i.Label).ToArray();
-        }
-
         [Fact]
         public void TaskPaneEntryHasLabelTooltipAndImage()
         {
@@ -58,7 +53,7 @@ namespace Tests
             using (Screen screen = new Screen(Stage))
             {
                 file = screen.File;
-                Assert.Equal(new[] { "No Offset", "20 Feet", "40 Feet", "60 Feet" }, Labels(screen.Find<HandyComboBox>("offsetComboBox")));
+                Assert.Equal(new[] { "No Offset", "20 Feet", "40 Feet", "60 Feet" }, Screen.Labels(screen.Find<HandyComboBox>("offsetComboBox")));
                 screen.Find<DataSourceControl>("dataSourceControl").LoadData(Samples.Full);
                 Assert.True(screen.Changed > 0);
                 screen.Find<HandyComboBox>("offsetComboBox").Value = "40";
@@ -115,7 +110,7 @@ namespace Tests
             using (Screen screen = new Screen(Stage, null))
             {
                 file = screen.File;
-                Assert.Equal(new[] { "None", "Firm Names Only", "Tax Set Only", "Both" }, Labels(screen.Find<HandyComboBox>("searchorderComboBox")));
+                Assert.Equal(new[] { "None", "Firm Names Only", "Tax Set Only", "Both" }, Screen.Labels(screen.Find<HandyComboBox>("searchorderComboBox")));
                 screen.Find<CheckBox>("firstLetterCheckBox").Checked = true;
                 Assert.False(screen.Find<RadioButton>("exactMatchRadioButton").Enabled);
                 Assert.True(screen.Changed > 0);

@@ -84,7 +84,7 @@ namespace Tests
             ExampleWindow window = Open("OutputFields=City|PostalCode\n", out file);
             TextBox fields = Find<TextBox>(window.OutputData, "outputFieldsTextEditor");
             Assert.Equal("City|PostalCode", fields.Text);
-            Assert.Equal(0, Find<HandyCheckedListBox>(window.OutputData, "outputRecordTypeListBox").Items.Count);
+            Assert.Empty(Find<HandyCheckedListBox>(window.OutputData, "outputRecordTypeListBox").Items);
             fields.Text = " Extra1||Extra2 ";
             var saved = OkAndReopen(window, file, out window);
             Assert.Equal(" Extra1||Extra2 ", saved["OutputFields"]);

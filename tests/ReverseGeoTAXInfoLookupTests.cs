@@ -12,11 +12,6 @@ namespace Tests
     {
         private const string Stage = "ReverseGeoTAXInfoLookup";
 
-        private static string[] Labels(ComboBox list)
-        {
-            return list.Items.Cast<LegalValue>().Select(i => i.Label).ToArray();
-        }
-
         [Fact]
         public void TaskPaneEntryHasLabelTooltipAndImage()
         {
@@ -90,9 +85,9 @@ namespace Tests
                 HandyCheckedListBox include = screen.Find<HandyCheckedListBox>("includeDataListBox");
                 Assert.Equal(new[] { "Auxiliary", "Census", "Payroll System", "Tax Jurisdiction", "User Boundary" },
                     include.Items.Cast<CheckedListItem>().Select(i => i.Label));
-                Assert.Equal(new[] { "None", "Insurance Premium", "Payroll Tax", "Special Purpose" }, Labels(screen.Find<HandyComboBox>("districtsComboBox")));
-                Assert.Equal(new[] { "None", "Taxware", "PBS Vertex" }, Labels(screen.Find<HandyComboBox>("taxKeyComboBox")));
-                Assert.Equal(new[] { "None", "General", "Automotive", "Construction", "Medical" }, Labels(screen.Find<HandyComboBox>("taxRateComboBox")));
+                Assert.Equal(new[] { "None", "Insurance Premium", "Payroll Tax", "Special Purpose" }, Screen.Labels(screen.Find<HandyComboBox>("districtsComboBox")));
+                Assert.Equal(new[] { "None", "Taxware", "PBS Vertex" }, Screen.Labels(screen.Find<HandyComboBox>("taxKeyComboBox")));
+                Assert.Equal(new[] { "None", "General", "Automotive", "Construction", "Medical" }, Screen.Labels(screen.Find<HandyComboBox>("taxRateComboBox")));
 
                 include.SetItemChecked(1, true);
                 include.SetItemChecked(3, true);
@@ -140,7 +135,7 @@ namespace Tests
                 Assert.True(screen.Shows("Output", "data_error"));
                 string[] refused = screen.Host.Ok();
                 Assert.Equal(new[] { "Output data options are not available because no data sets use the US Address Formatting Options plugin." }, refused);
-                Assert.False(screen.Saved.Contains("TaxKey=T"));
+                Assert.DoesNotContain("TaxKey=T", screen.Saved);
 
                 screen.Find<Elvizo.IXNEDEX.PlugIn.ProductGUI.DataSourceControl>("dataSourceControl").LoadData(Samples.Full);
                 choice.Value = combo == "districtsComboBox" ? "None" : "N";

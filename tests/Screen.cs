@@ -1,10 +1,12 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Elvizo.IXNEDEX.Controls;
+using Elvizo.IXNEDEX.PlugIn.ProductGUI;
 using Infragistics.Win.UltraWinExplorerBar;
 using PlugInHost;
 
@@ -79,10 +81,18 @@ namespace Tests
         /// <summary>The error text that the page's error provider of that name shows at the control.</summary>
         public static string Error(Control control, string provider)
         {
-            Control page = control.Parent;
-            while (page.GetType().GetField(provider, BindingFlags.NonPublic | BindingFlags.Instance) == null)
-                page = page.Parent;
-            return ((ErrorProvider)page.GetType().GetField(provider, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).GetError(control);
+            for (Control page = control.Parent; ; page = page.Parent)
+            {
+                FieldInfo field = page.GetType().GetField(provider, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return ((ErrorProvider)field.GetValue(page)).GetError(control);
+            }
+        }
+
+        /// <summary>The labels a list of value/label pairs shows.</summary>
+        public static string[] Labels(System.Windows.Forms.ComboBox list)
+        {
+            return list.Items.Cast<LegalValue>().Select(i => i.Label).ToArray();
         }
 
         public string Saved => System.IO.File.ReadAllText(File);

@@ -19,13 +19,11 @@ namespace PlugInHost
     {
         public static readonly string[] Stages = { "AssignGeoTAXInfo", "ReverseGeoTAXInfoLookup", "CalculateDistance" };
 
-        private readonly string optionsFile;
-
         public Host(string stage, string optionsFile, string databasesFile)
         {
             if (Array.IndexOf(Stages, stage) < 0)
                 throw new ArgumentException("Unknown stage " + stage + "; one of " + string.Join(", ", Stages));
-            this.optionsFile = optionsFile;
+            OptionsFile = optionsFile;
             string ns = "Elvizo.IXNEDEX.PlugIn.GeoTax." + stage;
             Assembly assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), ns + ".dll"));
             Localizer = (BaseLocalizer)assembly.CreateInstance(ns + "." + stage + "Localizer");
@@ -52,7 +50,7 @@ namespace PlugInHost
         public BaseModel Model { get; }
         public BaseOptionView View { get; }
         public HostContext Context { get; }
-        public string OptionsFile => optionsFile;
+        public string OptionsFile { get; }
 
         public NameValueCollection Options => ((IStageOptions)Model).Options;
 
@@ -67,7 +65,7 @@ namespace PlugInHost
                     return result.Errors ?? new string[0];
             }
             View.StoreToModel();
-            File.WriteAllText(optionsFile, WriteOptions(Options));
+            File.WriteAllText(OptionsFile, WriteOptions(Options));
             return null;
         }
 
