@@ -197,8 +197,6 @@ namespace Tests
                 Assert.Equal(new[] { "Output data options are not available because no data sets use the US Address Formatting Options plugin." }, screen.Host.Ok());
 
                 screen.Find<DataSourceControl>("dataSourceControl").LoadData(Samples.Full);
-                district.Value = "None";
-                district.Value = "S";
                 Assert.Equal("", Screen.Error(district, "errorProvider2"));
                 screen.Find<HandyComboBox>("taxRateComboBox").Value = "M";
                 Assert.Null(screen.Host.Ok());
@@ -210,6 +208,30 @@ namespace Tests
                 Assert.Equal("Special Purpose", screen.Find<HandyComboBox>("districtsComboBox").CurrentLabel);
                 Assert.Equal("Medical", screen.Find<HandyComboBox>("taxRateComboBox").CurrentLabel);
                 Assert.Equal(0, screen.Changed);
+            }
+        }
+
+        [Fact]
+        public void NewDatabaseRechecksTheMatchingAndOutputPages()
+        {
+            const string choices = "UseAuxiliaryFile=Y\nUseGeoTaxAuxiliaryFile=Y\nTaxDistrict=S\nTaxKey=T\nTaxRate=C\n";
+            using (Screen screen = new Screen(Stage, Options(Samples.Full) + choices))
+            {
+                screen.Pick(Samples.Base);
+                Assert.All(screen.OutputErrors(), error => Assert.StartsWith("Select a database that contains", error));
+                Assert.Equal("Select a database that contains user auxiliary file.", Screen.Error(screen.Find<CheckBox>("auxmatchChkBox"), "errorProvider3"));
+                Assert.Equal("Select a database that contains GeoTAX auxiliary file.", Screen.Error(screen.Find<CheckBox>("geoTaxAuxFileCheckBox"), "errorProvider2"));
+                Assert.True(screen.Shows("Matching", "data_error") && screen.Shows("Output", "data_error"));
+                Assert.Equal(new[] { "Output data options are not available because no data sets use the US Address Formatting Options plugin." }, screen.Host.Ok());
+                Assert.Equal(Options(Samples.Full) + choices, screen.Saved);
+            }
+            using (Screen screen = new Screen(Stage, Options(Samples.Base) + choices))
+            {
+                screen.Pick(Samples.Full);
+                Assert.Equal(new[] { "", "", "" }, screen.OutputErrors());
+                Assert.True(screen.Shows("Geocoding", "geocoding") && screen.Shows("Matching", "data") && screen.Shows("Output", "data"));
+                Assert.Null(screen.Host.Ok());
+                Assert.Equal(Samples.Full, Host.ReadOptions(screen.Saved)["Database.GTX"]);
             }
         }
 

@@ -136,13 +136,28 @@ namespace Tests
                 string[] refused = screen.Host.Ok();
                 Assert.Equal(new[] { "Output data options are not available because no data sets use the US Address Formatting Options plugin." }, refused);
                 Assert.DoesNotContain("TaxKey=T", screen.Saved);
+            }
+        }
 
-                screen.Find<Elvizo.IXNEDEX.PlugIn.ProductGUI.DataSourceControl>("dataSourceControl").LoadData(Samples.Full);
-                choice.Value = combo == "districtsComboBox" ? "None" : "N";
-                choice.Value = value;
-                Assert.Equal("", Screen.Error(choice, provider));
-                Assert.True(screen.Shows("Output", "data"));
+        [Fact]
+        public void NewDatabaseRechecksTheOutputPage()
+        {
+            const string choices = "\nTaxDistrict=S\nTaxKey=T\nTaxRate=C\n";
+            using (Screen screen = new Screen(Stage, "Database.GTX=" + Samples.Full + choices))
+            {
+                screen.Pick(Samples.Base);
+                Assert.All(screen.OutputErrors(), error => Assert.StartsWith("Select a database that contains", error));
+                Assert.True(screen.Shows("Output", "data_error"));
+                Assert.Equal(new[] { "Output data options are not available because no data sets use the US Address Formatting Options plugin." }, screen.Host.Ok());
+                Assert.Equal("Database.GTX=" + Samples.Full + choices, screen.Saved);
+            }
+            using (Screen screen = new Screen(Stage, "Database.GTX=" + Samples.Base + choices))
+            {
+                screen.Pick(Samples.Full);
+                Assert.Equal(new[] { "", "", "" }, screen.OutputErrors());
+                Assert.True(screen.Shows("Geocoding", "geocoding") && screen.Shows("Output", "data"));
                 Assert.Null(screen.Host.Ok());
+                Assert.Equal(Samples.Full, Host.ReadOptions(screen.Saved)["Database.GTX"]);
             }
         }
 

@@ -78,6 +78,19 @@ namespace Tests
             return shown.Size == expected.Size && shown.GetPixel(16, 16) == expected.GetPixel(16, 16);
         }
 
+        /// <summary>Picks the database in the Geocoding page's list, as a click on it does.</summary>
+        public void Pick(string database)
+        {
+            Find<Control>("dataSourceControl").Controls.OfType<System.Windows.Forms.ComboBox>().Single().SelectedItem = database;
+        }
+
+        /// <summary>The error texts at the Output page's district, tax key and rate choices.</summary>
+        public string[] OutputErrors()
+        {
+            return new[] { Error(Find<HandyComboBox>("districtsComboBox"), "errorProvider2"), Error(Find<HandyComboBox>("taxKeyComboBox"), "errorProvider1"),
+                Error(Find<HandyComboBox>("taxRateComboBox"), "errorProvider4") };
+        }
+
         /// <summary>The error text that the page's error provider of that name shows at the control.</summary>
         public static string Error(Control control, string provider)
         {

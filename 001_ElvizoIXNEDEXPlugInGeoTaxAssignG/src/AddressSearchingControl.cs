@@ -38,6 +38,8 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo {
 
         private const string DATA_SET = "Database.GTX";
 
+        public event System.EventHandler DataSourceChangedEvent;
+
         public NameValueCollection Values
         {
             set
@@ -140,7 +142,8 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo {
 
         /// <summary>
         /// A new database choice marks the page changed outside loading and is handed to the
-        /// output and matching pages, which check their choices against it.
+        /// output and matching pages; DataSourceChangedEvent then has them check their choices
+        /// against it.
         /// </summary>
         private void DataSourceChanged(
             System.Object sender,
@@ -148,6 +151,8 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo {
         {
             this.IsDirty = !loading;
             SetDB();
+            if (DataSourceChangedEvent != null)
+                DataSourceChangedEvent(sender, e);
         }
 
         /// <summary>

@@ -268,6 +268,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
             // Assumes the factory returned both controls; if either is missing this throws during
             // construction.
             outputControl.MatchingControl = geocodingControl;
+            geocodingControl.DataSourceChangedEvent += delegate { matchingControl.UpdateDatabaseDependentControls(); };
 
             SetupExplorerBarUpdates();
 		}

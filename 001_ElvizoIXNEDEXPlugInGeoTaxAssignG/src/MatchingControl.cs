@@ -1359,8 +1359,17 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
         }
         #endregion
         /// <summary>
+        /// Re-runs the auxiliary file and state file checks against the database last set, as a
+        /// change of those choices does, and updates the Matching listbar image.
+        /// </summary>
+        public void CheckDatabase()
+        {
+            AuxiliaryChanged(this, EventArgs.Empty);
+            SearchorderChanged(this, EventArgs.Empty);
+        }
+        /// <summary>
         /// Call this before the user edits the page. The support checks read the database only when
-        /// a control changes.
+        /// a control changes or CheckDatabase runs.
         /// </summary>
         public static void setDB(GeotaxDatabase GTXDB)
         {

@@ -78,6 +78,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
 
         public void UpdateDatabaseDependentControls()
         {
+            this.matchingControl.CheckDatabase();
         }
 
         public NameValueCollection Values

@@ -625,11 +625,10 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
 
         private void TaxRateSupported(bool trSupported)
         {
-
-            string label = ((LegalValue)this.taxKeyComboBox.SelectedItem).Label;
+            string label = ((LegalValue)this.taxRateComboBox.SelectedItem).Label;
 
             taxrateSupported = trSupported;
-            SetErrorMessage(label);
+            SetTaxRateErrorMessage(label);
         }
         private void TXWSupported(bool txwSupported)
         {
@@ -783,12 +782,20 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
             set
             {
                 this.matchingControl = value;
+                value.DataSourceChangedEvent += new EventHandler(dataSourceControl_ContentChanged);
             }
         }
 
         public static void setDB(Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources.GeotaxDatabase GTXDB)
         {
             db = GTXDB;
+        }
+
+        private void dataSourceControl_ContentChanged(object sender, EventArgs e)
+        {
+            OnContentChanged();
+            UpdateDatabaseDependentControls();
+            UpdateUltraExplorerBarItem();
         }
         private void OnContentChanged()
         {

@@ -174,15 +174,15 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.ReverseGeoTAXInfoLookup {
             // Outside loading, this raises ContentChanged through IsDirty. The events below are
             // raised even while loading.
             this.IsDirty = !loading;
+            // A selection that is not a GeotaxDatabase, or no selection at all, is passed on as
+            // null.
+            OutputDataControl.setDB(dataSourceControl.SelectedDatabase as
+                GeotaxDatabase);
             // raise events
             if (ContentChanged != null)
                 ContentChanged(sender, e);
             if (DataSourceChangedEvent != null)
                 DataSourceChangedEvent(sender, e);
-            // A selection that is not a GeotaxDatabase, or no selection at all, is passed on as
-            // null.
-            OutputDataControl.setDB(dataSourceControl.SelectedDatabase as
-                GeotaxDatabase);
         }
 
         private void dataSourceControl_ContentChanged(object sender, System.EventArgs e)

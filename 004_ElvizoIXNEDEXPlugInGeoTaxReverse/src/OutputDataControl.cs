@@ -692,7 +692,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
         }
 
         /// <summary>
-        /// Each setter below re-checks the current selection, so the district and tax key combo
+        /// Each setter below re-checks the current selection, so the district, tax key and rate combo
         /// boxes must already have a selected LegalValue, or the cast fails.
         /// </summary>
         private void UpdateDatabaseDependentControls()
@@ -722,13 +722,10 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
 
         private void TaxRateSupported(bool trSupported)
         {
-
-            // Called from the refresh, this re-evaluates the tax key error, not the rate error,
-            // against the current key selection.
-            string label = ((LegalValue)this.taxKeyComboBox.SelectedItem).Label;
+            string label = ((LegalValue)this.taxRateComboBox.SelectedItem).Label;
 
             taxrateSupported = trSupported;
-            SetErrorMessage(label);
+            SetTaxRateErrorMessage(label);
         }
         private void TXWSupported(bool txwSupported)
         {
@@ -895,6 +892,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
             set
             {
                 this.matchingControl = value;
+                value.DataSourceChangedEvent += new EventHandler(dataSourceControl_ContentChanged);
             }
         }
 
