@@ -176,6 +176,8 @@ namespace Tests
             using (Screen screen = new Screen(Stage, Options(Samples.Base)))
             {
                 file = screen.File;
+                screen.Find<RadioButton>("mixedRadioButton").Checked = true;
+                Assert.True(screen.Changed > 0);
                 HandyCheckedListBox include = screen.Find<HandyCheckedListBox>("includeDataListBox");
                 Assert.Equal(new[] { "Auxiliary", "Census", "Latitude/Longitude", "Parsed Elements", "Payroll System", "Tax Jurisdiction", "User Boundary" },
                     include.Items.Cast<CheckedListItem>().Select(i => i.Label));
@@ -201,12 +203,14 @@ namespace Tests
                 screen.Find<HandyComboBox>("taxRateComboBox").Value = "M";
                 Assert.Null(screen.Host.Ok());
                 Assert.Equal("L,E,S,B", Host.ReadOptions(screen.Saved)["GeoTAXOutputRecordType"]);
+                Assert.Equal("M", Host.ReadOptions(screen.Saved)["OutputCasing"]);
             }
             using (Screen screen = new Screen(Stage, null, file))
             {
                 Assert.Equal("L,E", screen.Find<HandyCheckedListBox>("includeDataListBox").Csv);
                 Assert.Equal("Special Purpose", screen.Find<HandyComboBox>("districtsComboBox").CurrentLabel);
                 Assert.Equal("Medical", screen.Find<HandyComboBox>("taxRateComboBox").CurrentLabel);
+                Assert.True(screen.Find<RadioButton>("mixedRadioButton").Checked);
                 Assert.Equal(0, screen.Changed);
             }
         }

@@ -89,13 +89,14 @@ namespace Tests
                 Assert.Equal(new[] { "None", "Taxware", "PBS Vertex" }, Screen.Labels(screen.Find<HandyComboBox>("taxKeyComboBox")));
                 Assert.Equal(new[] { "None", "General", "Automotive", "Construction", "Medical" }, Screen.Labels(screen.Find<HandyComboBox>("taxRateComboBox")));
 
+                screen.Find<RadioButton>("mixedRadioButton").Checked = true;
+                Assert.True(screen.Changed > 0);
                 include.SetItemChecked(1, true);
                 include.SetItemChecked(3, true);
                 screen.Find<HandyComboBox>("districtsComboBox").Value = "R";
                 screen.Find<HandyComboBox>("taxKeyComboBox").Value = "T";
                 screen.Find<HandyComboBox>("taxRateComboBox").Value = "G";
                 screen.Find<TextBox>("extraFieldsTextEditor").Text = "Extra1|Extra2";
-                screen.Find<RadioButton>("mixedRadioButton").Checked = true;
                 Assert.Null(screen.Host.Ok());
                 var saved = Host.ReadOptions(screen.Saved);
                 Assert.Equal("C,T,R,B", saved["GeoTAXOutputRecordType"]);

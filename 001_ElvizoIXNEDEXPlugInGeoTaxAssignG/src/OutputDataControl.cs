@@ -266,7 +266,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
             this.upperRadioButton.Size = new System.Drawing.Size(250, 20);
             this.upperRadioButton.TabIndex = 45;
             this.upperRadioButton.Text = "&Upper";
-            this.upperRadioButton.TextChanged += new System.EventHandler(this.ControlChanged);
+            this.upperRadioButton.CheckedChanged += new System.EventHandler(this.ControlChanged);
             // 
             // 
             this.mixedRadioButton.Location = new System.Drawing.Point(38, 418);
@@ -274,7 +274,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
             this.mixedRadioButton.Size = new System.Drawing.Size(250, 22);
             this.mixedRadioButton.TabIndex = 44;
             this.mixedRadioButton.Text = "Mi&xed";
-            this.mixedRadioButton.TextChanged += new System.EventHandler(this.ControlChanged);
+            this.mixedRadioButton.CheckedChanged += new System.EventHandler(this.ControlChanged);
             // 
             // 
             this.casingLabel.Location = new System.Drawing.Point(18, 398);

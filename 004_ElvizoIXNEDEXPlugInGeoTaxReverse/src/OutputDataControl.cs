@@ -311,7 +311,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
             this.upperRadioButton.Size = new System.Drawing.Size(250, 20);
             this.upperRadioButton.TabIndex = 45;
             this.upperRadioButton.Text = "&Upper";
-            this.upperRadioButton.TextChanged += new System.EventHandler(this.ControlChanged);
+            this.upperRadioButton.CheckedChanged += new System.EventHandler(this.ControlChanged);
             // 
             // mixedRadioButton
             // 
@@ -320,7 +320,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
             this.mixedRadioButton.Size = new System.Drawing.Size(250, 22);
             this.mixedRadioButton.TabIndex = 44;
             this.mixedRadioButton.Text = "Mi&xed";
-            this.mixedRadioButton.TextChanged += new System.EventHandler(this.ControlChanged);
+            this.mixedRadioButton.CheckedChanged += new System.EventHandler(this.ControlChanged);
             // 
             // casingLabel
             // 
