@@ -38,7 +38,7 @@ namespace Tests
         [Fact]
         public void StoredOptionsLoadIntoTheScreen()
         {
-            using (Screen screen = new Screen(Stage, "LatLongFormat=DegMinSec\nReturnUnits=km\n"))
+            using (Screen screen = new Screen(Stage, "LatLongFormat=DegMinSec\nReturnUnits=km\nLatLongOffset=40\n"))
             {
                 Assert.True(screen.Find<RadioButton>("latlongDMSRadioBtn").Checked);
                 Assert.False(screen.Find<Panel>("preZeroDecimalPanel").Enabled);

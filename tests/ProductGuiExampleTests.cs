@@ -74,6 +74,9 @@ namespace Tests
             Assert.False(Find<Panel>(locked.OptionsConfig, "preZeroDecimalPanel").Enabled);
             Assert.True(Find<RadioButton>(locked.OptionsConfig, "latlongPreZeroRadioBtn").Checked);
             Assert.Equal("DegMinSec", OkAndReopen(locked, other, out locked)["LatLongFormat"]);
+            locked.Options["LatLongFormat"] = null;
+            locked.OptionsConfig.LoadData();
+            Assert.True(Find<CheckBox>(locked.OptionsConfig, "latlongDecimalAssumedCheckBox").Checked && Find<RadioButton>(locked.OptionsConfig, "latlongPreZeroRadioBtn").Checked);
             locked.Dispose();
         }
 
@@ -90,6 +93,12 @@ namespace Tests
             Assert.Equal(" Extra1||Extra2 ", saved["OutputFields"]);
             Assert.Equal("", saved["OutputRecordType"]);
             Assert.Equal(" Extra1||Extra2 ", Find<TextBox>(window.OutputData, "outputFieldsTextEditor").Text);
+            HandyCheckedListBox types = Find<HandyCheckedListBox>(window.OutputData, "outputRecordTypeListBox");
+            types.DataSource = null;
+            types.Items.AddRange(new object[] { "Auxiliary", "Census" });
+            window.Options["OutputRecordType"] = "C";
+            window.OutputData.LoadData();
+            Assert.Equal(new object[] { "Census" }, types.CheckedItems.Cast<object>());
             window.Dispose();
         }
 

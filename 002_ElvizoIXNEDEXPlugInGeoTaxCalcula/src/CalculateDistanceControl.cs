@@ -92,13 +92,14 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.CalculateDistance
 			{
 				switch(key)
 				{
+					// This page has no offset control: the offset stays in the options as stored,
+					// and comboBox1 holds the return units alone.
 					case LAT_LONG_OFFSET:
 						string dist = propertySet[key];	// Ensure has a value
 						if (dist == "")
 						{
-							comboBox1.Value = "0";
+							dist = LAT_LONG_OFFSET_VAL;
 						}
-						comboBox1.Value = dist;
 						break;
 
 					case RETURN_UNITS:

@@ -99,15 +99,16 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
         /// </summary>
         public virtual void LoadData()
         {
-            // Only the three keys below are acted on; any other key in the set is ignored.
+            // Only the two keys below are acted on; any other key in the set, such as the return
+            // units that this page has no control for, is ignored.
             foreach (string configName in propertySet)
             {
                 string configValue;
                 switch (configName)
                 {
                     case LAT_LONG_OFFSET: 
-                        configValue = propertySet[configName].ToString();
-                        if (configValue == "")
+                        configValue = propertySet[configName];
+                        if (String.IsNullOrEmpty(configValue))
                         {
                             comboBox1.Value = "0";
                         }
@@ -117,21 +118,9 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
                         }
                         break;
 
-                    case RETURN_UNITS:
-                        configValue = propertySet[configName].ToString();
-                        if(configValue == "")
-                        {
-                            comboBox1.Value = RETURN_UNITS_VAL;
-                        }
-                        else
-                        {
-                            comboBox1.Value = configValue;
-                        }
-                        break;
-
                     case LAT_LONG_FORMAT:
                     {
-                        configValue = propertySet[configName].ToString();
+                        configValue = propertySet[configName];
                         // A missing or empty format falls back to PreZeroDecimal: decimal degrees,
                         // decimal point included, direction letter.
                         if (configValue == null || configValue.Equals(String.Empty))

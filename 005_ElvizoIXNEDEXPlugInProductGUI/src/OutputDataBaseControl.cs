@@ -180,10 +180,12 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
             {
                 switch (key)
                 {
-                    // The stored record types are read but never applied to the list box, so the
-                    // checks shown are not restored from settings.
+                    // Ticks each item whose first letter, the code SaveChanges stores for it, is
+                    // one of the stored record types.
                     case OUTPUT_RECORD_TYPE:
                         temp = propertySet[key].ToString();
+                        for (int i = 0; i < this.outputRecordTypeListBox.Items.Count; i++)
+                            this.outputRecordTypeListBox.SetItemChecked(i, Array.IndexOf(temp.Split(','), this.outputRecordTypeListBox.Items[i].ToString().Substring(0, 1)) >= 0);
                         break;
                     case OUTPUT_FIELDS:
                         temp = propertySet[key].ToString();
