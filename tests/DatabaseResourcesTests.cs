@@ -37,12 +37,14 @@ namespace Tests
             GeotaxDatabaseService service = new GeotaxDatabaseService(context);
             GeotaxDatabase db = Get(service, Samples.Base);
             db.GTAuxPath = "/data/aux";
+            db.BDPtdPath = "/data/ptd";
             db.PBSVertxPath = "/data/pbs";
             db.GTTS158Path = "/data/ts158";
             service.SaveDatabase(db);
 
             GeotaxDatabase again = Get(new GeotaxDatabaseService(context), Samples.Base);
             Assert.Equal("/data/aux", again.GTAuxPath);
+            Assert.Equal("/data/ptd", again.BDPtdPath);
             Assert.Equal("/data/pbs", again.PBSVertxPath);
             Assert.Equal("/data/ts158", again.GTTS158Path);
             Assert.True(again.GTAUX && again.PBSVERTX && again.GTTS158);

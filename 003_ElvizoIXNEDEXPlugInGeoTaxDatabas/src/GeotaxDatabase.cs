@@ -17,6 +17,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources
         /// </summary>
         private const string BDPAY_PROPERTY = "BDPAY_DB_PATH";
         private const string BDIPD_PROPERTY = "BDIPD_DB_PATH";
+        private const string BDPTD_PROPERTY = "BDPTD_DB_PATH";
         private const string BDSPD_PROPERTY = "BDSPD_DB_PATH";
         private const string BDUSR_PROPERTY = "BDUSR_DB_PATH";
         private const string GTPTC_PROPERTY = "GTPTC_DB_PATH";
@@ -88,6 +89,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources
         {
             this.BDPayPath = this.GetPropertyValue(BDPAY_PROPERTY);
             this.BDIpdPath = this.GetPropertyValue(BDIPD_PROPERTY);
+            this.BDPtdPath = this.GetPropertyValue(BDPTD_PROPERTY);
             this.BDSpdPath = this.GetPropertyValue(BDSPD_PROPERTY);
             this.BDUsrPath = this.GetPropertyValue(BDUSR_PROPERTY);
             this.GTPtcPath = this.GetPropertyValue(GTPTC_PROPERTY);
@@ -110,6 +112,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources
         {
             this.SetPropertyValue(BDPAY_PROPERTY, this.BDPayPath);
             this.SetPropertyValue(BDIPD_PROPERTY, this.BDIpdPath);
+            this.SetPropertyValue(BDPTD_PROPERTY, this.BDPtdPath);
             this.SetPropertyValue(BDSPD_PROPERTY, this.BDSpdPath);
             this.SetPropertyValue(BDUSR_PROPERTY, this.BDUsrPath);
             this.SetPropertyValue(GTPTC_PROPERTY, this.GTPtcPath);
