@@ -125,8 +125,8 @@ namespace Tests
                 screen.Find<NumericUpDown>("searchradiusTextBox").Value = 15;
                 Assert.Null(screen.Host.Ok());
                 var saved = Host.ReadOptions(screen.Saved);
-                Assert.Equal(new[] { "2", "R", "2", "Y", "Y", "Y", "Y", stateFile, relaxed, searchOrder, "2", "15" },
-                    new[] { "GsMatchMode", "GsMultiMatchResolution", "GsAlternateLookup", "GsEnableFirstLetterExpanded", "GsEnableRangedAddress",
+                Assert.Equal(new[] { "2", "PreferBottom", "R", "2", "Y", "Y", "Y", "Y", stateFile, relaxed, searchOrder, "2", "15" },
+                    new[] { "GsMatchMode", "AddressPreference", "GsMultiMatchResolution", "GsAlternateLookup", "GsEnableFirstLetterExpanded", "GsEnableRangedAddress",
                         "UseAuxiliaryFile", "UseGeoTaxAuxiliaryFile", "UseStateProvidedFile", "UseRelaxedSecondaryMatching", "FileSearchOrder",
                         "GsSearchArea", "GsSearchRadius" }.Select(k => saved[k]));
             }

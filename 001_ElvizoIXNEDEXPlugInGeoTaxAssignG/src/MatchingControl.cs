@@ -818,7 +818,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
             {
                 val = ADDRESS_PREFERENCE_VAL;
             }
-            propertySet[ADDRESS_PREFERENCE] = val;
+            propertySet[ADDRESS_PREFERENCE] = ADDRESS_PREFERENCE_VAL;
 
             if (doNotReturnCandidatesRadioButton.Checked)
             {
