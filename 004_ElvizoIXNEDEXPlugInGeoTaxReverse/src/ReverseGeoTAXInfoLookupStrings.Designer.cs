@@ -1079,7 +1079,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 60 Feet.
+        ///   Looks up a localized string similar to 40 Feet.
         /// </summary>
         internal static string Offset40Feet {
             get {
@@ -1088,7 +1088,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 40 Feet.
+        ///   Looks up a localized string similar to 60 Feet.
         /// </summary>
         internal static string Offset60Feet {
             get {
