@@ -137,7 +137,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo {
         private void OnContentChanged()
         {
             if (ContentChanged != null)
-                ContentChanged(System.EventArgs.Empty, null);
+                ContentChanged(this, System.EventArgs.Empty);
         }
 
         /// <summary>

@@ -73,6 +73,8 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
 				{
 					components.Dispose();
 				}
+				foreach (Control page in controlCollection.Values)
+					page.Dispose();
 			}
 			base.Dispose( disposing );
 		}

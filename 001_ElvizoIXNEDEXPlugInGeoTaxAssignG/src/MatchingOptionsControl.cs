@@ -72,7 +72,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
         {
             if (this.ContentChanged != null)
             {
-                this.ContentChanged(EventArgs.Empty, null);
+                this.ContentChanged(this, EventArgs.Empty);
             }
         }
 

@@ -159,12 +159,12 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.ReverseGeoTAXInfoLookup {
 
 
         /// <summary>
-        /// Handlers receive EventArgs.Empty as the sender and null as the event args.
+        /// Handlers receive this control as the sender and EventArgs.Empty as the event args.
         /// </summary>
         private void OnContentChanged()
         {
             if (ContentChanged != null)
-                ContentChanged(System.EventArgs.Empty, null);
+                ContentChanged(this, System.EventArgs.Empty);
         }
 
         private void DataSourceChanged(

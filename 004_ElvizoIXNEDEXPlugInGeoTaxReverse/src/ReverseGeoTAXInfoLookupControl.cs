@@ -73,6 +73,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null) components.Dispose();
+            if (disposing) foreach (Control page in controlCollection.Values) page.Dispose();
             base.Dispose(disposing);
         }
 

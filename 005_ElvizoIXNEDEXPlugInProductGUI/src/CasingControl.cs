@@ -183,7 +183,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
 		public void OnContentChanged()
 		{
 			if (ContentChanged != null)
-				ContentChanged(System.EventArgs.Empty, null);
+				ContentChanged(this, System.EventArgs.Empty);
 		}
 	}
 }
