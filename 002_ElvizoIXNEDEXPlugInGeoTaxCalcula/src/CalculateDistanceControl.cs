@@ -95,11 +95,6 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.CalculateDistance
 					// This page has no offset control: the offset stays in the options as stored,
 					// and comboBox1 holds the return units alone.
 					case LAT_LONG_OFFSET:
-						string dist = propertySet[key];	// Ensure has a value
-						if (dist == "")
-						{
-							dist = LAT_LONG_OFFSET_VAL;
-						}
 						break;
 
 					case RETURN_UNITS:

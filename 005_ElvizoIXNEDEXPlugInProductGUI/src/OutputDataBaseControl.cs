@@ -184,8 +184,9 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
                     // one of the stored record types.
                     case OUTPUT_RECORD_TYPE:
                         temp = propertySet[key].ToString();
+                        string[] codes = temp.Split(',');
                         for (int i = 0; i < this.outputRecordTypeListBox.Items.Count; i++)
-                            this.outputRecordTypeListBox.SetItemChecked(i, Array.IndexOf(temp.Split(','), this.outputRecordTypeListBox.Items[i].ToString().Substring(0, 1)) >= 0);
+                            this.outputRecordTypeListBox.SetItemChecked(i, Array.IndexOf(codes, this.outputRecordTypeListBox.Items[i].ToString().Substring(0, 1)) >= 0);
                         break;
                     case OUTPUT_FIELDS:
                         temp = propertySet[key].ToString();
