@@ -333,9 +333,9 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
 		/// </summary>
 		private void EnableControlEvents()
 		{
-			foreach (object control in controlCollection.Values)
+			foreach (IProductPlugInControl control in controlCollection.Values)
 			{
-				((IProductPlugInControl)control).ContentChanged += new EventHandler(ControlChanged);
+				control.ContentChanged += new EventHandler(ControlChanged);
 			}
 		}
 
@@ -349,9 +349,9 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
 			// first load.
 			try
 			{
-				foreach (object control in controlCollection.Values)
+				foreach (IProductPlugInControl control in controlCollection.Values)
 				{
-					((IProductPlugInControl)control).ContentChanged -= new EventHandler(ControlChanged);
+					control.ContentChanged -= new EventHandler(ControlChanged);
 				}
 			}
 			catch

@@ -594,15 +594,11 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
             // match-mode radios change.
             loading = true;
 
-            string key, val;
+            string val;
             string curentMatchMode = string.Empty;
 
-            NameObjectCollectionBase.KeysCollection keys = propertySet.Keys;
-     
-            foreach (string key_loopVariable in keys)
+            foreach (string key in propertySet.Keys)
             {
-                key = key_loopVariable;
-
                 switch (key)
                 {
                     // A null value throws on Equals. A value other than A, R or N leaves the
@@ -893,8 +889,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
             {
                 val = fos.Value;
             }
-            string lookup = val;
-            switch (lookup)
+            switch (val)
             {
                 case "Always":
                     val = "1";
@@ -966,8 +961,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
         {
             if (!auxSupported)
             {
-                string errorMsg = string.Format("Select a database that contains user auxiliary file.");
-                errorProvider3.SetError(auxmatchChkBox, errorMsg);
+                errorProvider3.SetError(auxmatchChkBox, "Select a database that contains user auxiliary file.");
             }
             else
             {
@@ -978,8 +972,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
         {
             if (!ax2Supported)
             {
-                string errorMsg = string.Format("Select a database that contains GeoTAX auxiliary file.");
-                errorProvider2.SetError(geoTaxAuxFileCheckBox, errorMsg);
+                errorProvider2.SetError(geoTaxAuxFileCheckBox, "Select a database that contains GeoTAX auxiliary file.");
             }
             else
             {
@@ -995,7 +988,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
         private static string FormatErrors(string str1, string str2, string str3)
         {
             return
-                string.Format(INCLUDE_DATA_ALL_ERRORS_MSG, new object[] { ERROR_MESSAGE, str1, str2, str3 });
+                string.Format(INCLUDE_DATA_ALL_ERRORS_MSG, ERROR_MESSAGE, str1, str2, str3);
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
 		private const string PRE_ZERO						= "PreZero";
 		private const string PREZERO_DECIMAL					= "PreZeroDecimal";
 		private const string DECIMAL							= "Decimal";
-		private const string DECIMAL_ASS_U_MED				= "DecimalAssumed";
+		private const string DECIMAL_ASSUMED				= "DecimalAssumed";
 		private const string LAT_LONG_OFFSET       =	"LatLongOffset";
 		private const string LAT_LONG_OFFSET_VAL		= "0";
 		private const string DISTANCE_UNITS_VAL		    = "Feet";
@@ -555,7 +555,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
 					latlongDecimalAssumedCheckBox.Checked = false;
 					latlongPreZeroRadioBtn.Checked = true;
 					break;
-				case DECIMAL_ASS_U_MED:
+				case DECIMAL_ASSUMED:
 					latlongDecimalRadioBtn.Checked = true;
 					latlongDecimalAssumedCheckBox.Checked = false;
 					latlongPreZeroDecimalRadioBtn.Checked = true;
@@ -681,7 +681,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
 				else if (!latlongDecimalAssumedCheckBox.Checked && latlongPreZeroRadioBtn.Checked)
 					latlongFormat = PRE_ZERO;
 				else if (!latlongDecimalAssumedCheckBox.Checked && latlongPreZeroDecimalRadioBtn.Checked)
-					latlongFormat = DECIMAL_ASS_U_MED;			
+					latlongFormat = DECIMAL_ASSUMED;			
 			
 			// Stored names, matching LoadData: decimal point with indicator is PreZeroDecimal,
 			// decimal point with sign is Decimal, no decimal point with indicator is PreZero, and
@@ -904,7 +904,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.AssignGeoTAXInfo
 					latlongPreZeroRadioBtn.Checked = true;
 					preZeroDecimalPanel.Enabled = true;
 					break;
-				case DECIMAL_ASS_U_MED:
+				case DECIMAL_ASSUMED:
 					latlongDecimalRadioBtn.Checked = true;
 					latlongDecimalAssumedCheckBox.Checked = false;
 					latlongPreZeroDecimalRadioBtn.Checked = true;

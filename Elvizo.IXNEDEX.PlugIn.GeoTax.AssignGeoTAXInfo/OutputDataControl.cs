@@ -409,7 +409,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
                                     str = str.Substring(0, str.Length-1);
                             }
                         }
-                        this.includeDataListBox.Csv = (string) str; 
+                        this.includeDataListBox.Csv = str; 
                         break;
 
                     case OUTPUT_FIELDS:
@@ -436,7 +436,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.AssignGeoTAXInfo
                         str = this.propertySet[key];
                         if (str != String.Empty)
                         {
-                            districtsComboBox.Value = (string) str;
+                            districtsComboBox.Value = str;
                         }
                         else
                             districtsComboBox.Value = NONE;

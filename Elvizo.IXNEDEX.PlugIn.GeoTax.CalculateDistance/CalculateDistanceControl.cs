@@ -19,7 +19,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.CalculateDistance
 		private const string PRE_ZERO = "PreZero";
 		private const string PREZERO_DECIMAL = "PreZeroDecimal";
 		private const string DECIMAL = "Decimal";
-		private const string DECIMAL_ASS_U_MED = "DecimalAssumed";
+		private const string DECIMAL_ASSUMED = "DecimalAssumed";
 		private const string LAT_LONG_OFFSET = "LatLongOffset";
 		private const string LAT_LONG_OFFSET_VAL = "0";
 		private const string RETURN_UNITS = "ReturnUnits";
@@ -148,7 +148,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.CalculateDistance
 				}
 				else if (!latlongDecimalAssumedCheckBox.Checked && latlongPreZeroDecimalRadioBtn.Checked)
 				{
-					latLonFormatVal = DECIMAL_ASS_U_MED;
+					latLonFormatVal = DECIMAL_ASSUMED;
 				}
 			}
 			propertySet[LAT_LONG_FORMAT] = latLonFormatVal;
@@ -230,7 +230,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.CalculateDistance
 					latlongDecimalAssumedCheckBox.Checked = true;
 					preZeroDecimalPanel.Enabled = true;
 					break;
-				case DECIMAL_ASS_U_MED:
+				case DECIMAL_ASSUMED:
 					latlongDecimalRadioBtn.Checked = true;
 					latlongDecimalAssumedCheckBox.Checked = false;
 					latlongPreZeroDecimalRadioBtn.Checked = true;

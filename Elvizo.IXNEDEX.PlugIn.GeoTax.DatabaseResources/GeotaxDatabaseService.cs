@@ -25,22 +25,22 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.DatabaseResources
             return new GeotaxDatabase();
         }
 
-        public override void PopulateDatabase(IDatabase database1)
+        public override void PopulateDatabase(IDatabase database)
         {
             // Input of any other database type, or null, is ignored without error.
-            if (database1 as GeotaxDatabase is GeotaxDatabase database)
+            if (database is GeotaxDatabase geotaxDatabase)
             {
-                database.LoadDatabasePath();
+                geotaxDatabase.LoadDatabasePath();
             }
         }
 
-        public override void SaveDatabase(IDatabase database1)
+        public override void SaveDatabase(IDatabase database)
         {
             // As in PopulateDatabase, only a GeotaxDatabase is saved, and anything else is skipped
             // silently.
-            if (database1 as GeotaxDatabase is GeotaxDatabase database)
+            if (database is GeotaxDatabase geotaxDatabase)
             {
-                database.SaveDatabasePath();
+                geotaxDatabase.SaveDatabasePath();
             }
         }
     }

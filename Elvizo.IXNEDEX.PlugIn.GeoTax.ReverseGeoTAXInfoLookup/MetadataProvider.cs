@@ -185,8 +185,6 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
 
 		private bool FieldListContaines(IList fieldsList, string fieldName)
 		{
-			bool retVal = false;
-
 			foreach(Field f in fieldsList)
 			{
 				if (f.Name == fieldName)
@@ -195,7 +193,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
 					return true;
 				}
 			}
-			return retVal;
+			return false;
 		}
 
 	}

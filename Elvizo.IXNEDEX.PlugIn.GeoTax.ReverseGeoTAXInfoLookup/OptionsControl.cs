@@ -48,7 +48,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTAX.ReverseGeoTAXInfoLookup
         private const string PRE_ZERO = "PreZero";
         private const string PREZERO_DECIMAL = "PreZeroDecimal";
         private const string DECIMAL = "Decimal";			
-        private const string DECIMAL_ASS_U_MED = "DecimalAssumed";
+        private const string DECIMAL_ASSUMED = "DecimalAssumed";
         private const string LAT_LONG_OFFSET = "LatLongOffset";		
         private const string LAT_LONG_OFFSET_VAL = "0";
         private const string DISTANCE_UNITS_VAL = "Feet";

@@ -465,7 +465,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
                                     str = str.Substring(0, str.Length-1);
                             }
                         }
-                        this.includeDataListBox.Csv = (string) str; 
+                        this.includeDataListBox.Csv = str; 
                         break;
 
                     case OUTPUT_FIELDS:
@@ -494,7 +494,7 @@ namespace Elvizo.IXNEDEX.PlugIn.GeoTax.ReverseGeoTAXInfoLookup
                         str = this.propertySet[key];
                         if (str != String.Empty)
                         {
-                            districtsComboBox.Value = (string) str;
+                            districtsComboBox.Value = str;
                         }
                         else
                             districtsComboBox.Value = NONE;

@@ -19,7 +19,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
         private const string PRE_ZERO = "PreZero";
         private const string PREZERO_DECIMAL = "PreZeroDecimal";
         private const string DECIMAL = "Decimal";
-        private const string DECIMAL_ASS_U_MED = "DecimalAssumed";
+        private const string DECIMAL_ASSUMED = "DecimalAssumed";
         private const string LAT_LONG_OFFSET ="LatLongOffset";
         private const string LAT_LONG_OFFSET_VAL ="0";
         private const string RETURN_UNITS="ReturnUnits";
@@ -110,7 +110,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
                         configValue = propertySet[configName];
                         if (String.IsNullOrEmpty(configValue))
                         {
-                            comboBox1.Value = "0";
+                            comboBox1.Value = LAT_LONG_OFFSET_VAL;
                         }
                         else
                         {
@@ -129,7 +129,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
                         }
                         // Setting Checked here fires ControlChanged or CheckedChanged, which marks
                         // the control dirty and raises ContentChanged during load.
-                        this.EnableDisableControls(configValue.ToString());
+                        this.EnableDisableControls(configValue);
                         break;
                     }
                 }
@@ -188,7 +188,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
                 }
                 else if (!latlongDecimalAssumedCheckBox.Checked && latlongPreZeroDecimalRadioBtn.Checked)
                 {
-                    value = DECIMAL_ASS_U_MED;
+                    value = DECIMAL_ASSUMED;
                 }
             }
             
@@ -292,7 +292,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
                     this.latlongDecimalAssumedCheckBox.Checked = true;
                     this.preZeroDecimalPanel.Enabled = true;
                     break;
-                case DECIMAL_ASS_U_MED:
+                case DECIMAL_ASSUMED:
                     this.latlongDecimalRadioBtn.Checked = true;
                     this.latlongDecimalAssumedCheckBox.Checked = false;
                     this.latlongPreZeroDecimalRadioBtn.Checked = true;

@@ -239,7 +239,7 @@ namespace Elvizo.IXNEDEX.PlugIn.ProductGUI
 
             // Saved exactly as typed, with no trimming or validation of the pipe-separated field
             // names.
-            temp = this.outputFieldsTextEditor.Text.ToString();
+            temp = this.outputFieldsTextEditor.Text;
             propertySet[OUTPUT_FIELDS] = temp;
         }
         #endregion
